@@ -19,13 +19,19 @@ public class GameInstallerTests
         };
         start.Environment["TERM"] = "xterm";
         var output = new StringBuilder();
+        using var prompted = new ManualResetEventSlim();
         using var process = Process.Start(start)!;
-        process.OutputDataReceived += (_, e) => { lock (output) output.AppendLine(e.Data); };
+        process.OutputDataReceived += (_, e) =>
+        {
+            lock (output) output.AppendLine(e.Data);
+            if (e.Data?.Contains("按任意键退出安装程序...") == true)
+                prompted.Set();
+        };
         process.BeginOutputReadLine();
         Func<string> text = () => { lock (output) return output.ToString(); };
         try
         {
-            Assert.True(SpinWait.SpinUntil(() => text().Contains("按任意键退出安装程序..."), TimeSpan.FromSeconds(60)), text());
+            Assert.True(prompted.Wait(TimeSpan.FromSeconds(60)), text());
             Assert.False(process.WaitForExit(500), "exited before a key was pressed");
             process.StandardInput.Write('x');
             process.StandardInput.Flush();
