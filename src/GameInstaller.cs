@@ -17,7 +17,7 @@ internal class GameInstaller
         // UTF-8 output is needed so the Chinese text, box-drawing characters and ✔ print correctly
         // instead of as replacement marks.
         Console.OutputEncoding = System.Text.Encoding.UTF8;
-        Console.Title = "山海异闻录 官方客户端安装程序 " + VERSION;
+        Console.Title = NAME + " 官方客户端安装程序 " + VERSION;
         Console.ForegroundColor = ConsoleColor.Green;
 
         Line();
