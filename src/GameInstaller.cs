@@ -21,11 +21,11 @@ internal class GameInstaller
         Console.ForegroundColor = ConsoleColor.Green;
 
         Line();
-        Center($"┌{new string('─', 42)}┐");
-        Center($"│{new string(' ', 42)}│");
-        Center("│        《 " + NAME + " 》 官方客户端        │");
-        Center($"│{new string(' ', 42)}│");
-        Center($"└{new string('─', 42)}┘");
+        BoxLine($"┌{new string('─', 42)}┐");
+        BoxLine($"│{new string(' ', 42)}│");
+        BoxLine("│        《 " + NAME + " 》 官方客户端        │");
+        BoxLine($"│{new string(' ', 42)}│");
+        BoxLine($"└{new string('─', 42)}┘");
         Line();
 
         Console.WriteLine();
@@ -75,7 +75,7 @@ internal class GameInstaller
         Console.WriteLine("  " + new string('=', 48));
     }
 
-    private static void Center(string s)
+    private static void BoxLine(string s)
     {
         Console.WriteLine("  " + s);
     }
